@@ -131,16 +131,17 @@ public class CorrectGameObject : MonoBehaviour
         wrongNumber--;
     }
     /// <summary>
-    /// Flashes the wrong province red for 0.1 s; the hit field is read again after the wait, so a
-    /// new raycast in between changes which object is restored.
+    /// Flashes the wrong province red for 0.1 s; its renderer is kept before the wait, so a new
+    /// raycast in between does not change which object is restored.
     /// </summary>
     IEnumerator Wrong()
     {
+        SpriteRenderer wrongProvince = hit.collider.gameObject.GetComponent<SpriteRenderer>();
 
-        hit.collider.gameObject.GetComponent<SpriteRenderer>().color = Color.red;
+        wrongProvince.color = Color.red;
 
         yield return new WaitForSeconds(0.1f);
 
-        hit.collider.gameObject.GetComponent<SpriteRenderer>().color = originalColor;
+        wrongProvince.color = originalColor;
     }
 }
