@@ -33,10 +33,8 @@ public class MusicPlayer : MonoBehaviour
             DontDestroyOnLoad(this.gameObject);
             myMusic = GetComponent<AudioSource>();
             DontDestroyOnLoad(myMusic);
-            // Play runs before clip A is assigned, so this plays whatever clip the AudioSource
-            // already holds.
-            myMusic.Play();
             myMusic.clip = A;
+            myMusic.Play();
             myMusic.loop = false;
         }
     }
