@@ -1,4 +1,4 @@
-// Each job of ../shared/JOBS.md through its real script, wired as its scene wires it and run frame by
+// Each job of the game through its real script, wired as its scene wires it and run frame by
 // frame on the engine stand-in. The engine's state is static, so the tests stay in one class, run one
 // at a time, and each begins play afresh.
 using System.IO;
